@@ -59,7 +59,7 @@ namespace KeyhanControls.Chart
             foreach (var bar in layout.Bars)
                 drawingContext.DrawRectangle(Pick(bar.Slot), null, new Rect(bar.Left, RowHeight + bar.Top, bar.Width, bar.Height));
 
-            double groupWidth = ActualWidth / Math.Max(1, layout.Groups.Count);
+            double groupWidth = ActualWidth / layout.Groups.Count;
             for (int i = 0; i < layout.Groups.Count; i++)
             {
                 var label = Text(layout.Groups[i]);
@@ -76,11 +76,17 @@ namespace KeyhanControls.Chart
             }
         }
 
+        /// <summary>
+        /// The palette's colour for a series number.
+        /// </summary>
         private static Brush Pick(int slot)
         {
             return _palette[slot % _palette.Length];
         }
 
+        /// <summary>
+        /// A value's text, as the legend and the group labels show it.
+        /// </summary>
         private FormattedText Text(object value)
         {
             return new FormattedText(value.ToString(), CultureInfo.CurrentCulture, FlowDirection.LeftToRight,
