@@ -30,8 +30,6 @@ namespace WPFControlTester
             Data.Add(new MyData { Year = 2006, Value = 50.5, WorkType = WorkTypes.Buy });
             Data.Add(new MyData { Year = 2006, Value = 46.2, WorkType = WorkTypes.Sell });
             Data.Add(new MyData { Year = 2006, Value = 34.7, WorkType = WorkTypes.Receipt });
-            // Integer literals such as 32 convert implicitly to double, so mixed literal forms are
-            // fine.
             Data.Add(new MyData { Year = 2006, Value = 32, WorkType = WorkTypes.Draft });
             Data.Add(new MyData { Year = 2007, Value = 13.41, WorkType = WorkTypes.Sell });
             Data.Add(new MyData { Year = 2008, Value = 20, WorkType = WorkTypes.Buy });
